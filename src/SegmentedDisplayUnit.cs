@@ -280,9 +280,10 @@ namespace EvlaNor.Gauge
     /// </summary>
     public void DrawTo(Graphics g)
     {
-      // Cloned so the per-draw StartPos offset does not build up in TransMatrix.
+      // Cloned so the per-draw StartPos offset does not build up in TransMatrix; appended, so the
+      // slant does not shift StartPos.
       Matrix current = TransMatrix.Clone();
-      current.Translate(StartPos.X, StartPos.Y);
+      current.Translate(StartPos.X, StartPos.Y, MatrixOrder.Append);
       g.Transform = current;
       int Index = 0;
       foreach (var seg in Segments)

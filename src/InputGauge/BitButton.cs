@@ -32,10 +32,8 @@ namespace EvlaNor.Gauge.InputGauge
       set
       {
         _Image = value;
-        if (_Image == null) return;
-        // A null image keeps the previous ImageBuffer, so the old symbol can still be drawn after
-        // Image is cleared.
-        ImageBuffer = Adjustment.Threshold(new ColorImage(_Image).ToGrayScaleImage(), 128);
+        ImageBuffer = _Image == null ? null : Adjustment.Threshold(new ColorImage(_Image).ToGrayScaleImage(), 128);
+        Invalidate();
       }
     }
     Image _Image = null;

@@ -1,0 +1,8 @@
+namespace EvlaNor.Gauge
+{
+  public enum BrushDirection
+  {
+    DownDiagonal,
+    InvertDownDiagonal
+  }
+}

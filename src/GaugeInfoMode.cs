@@ -1,0 +1,6 @@
+namespace EvlaNor.Gauge
+{
+  public enum GaugeInfoMode
+  {
+  }
+}

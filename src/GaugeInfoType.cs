@@ -1,0 +1,7 @@
+namespace EvlaNor.Gauge
+{
+  public enum GaugeInfoType
+  {
+    Range
+  }
+}

@@ -1,0 +1,12 @@
+namespace EvlaNor.Gauge.InputGauge
+{
+  public enum BitButtonStyle
+  {
+    TopIndicator,
+    BottomIndicator,
+    TextOnly,
+    ImageOnly,
+    TextOverImage,
+    ImageOverText
+  }
+}

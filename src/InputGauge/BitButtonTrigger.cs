@@ -1,0 +1,11 @@
+namespace EvlaNor.Gauge.InputGauge
+{
+  public enum BitButtonTrigger
+  {
+    Toggle,
+    PushToSet,
+    PushToClear,
+    ExclusiveSet,
+    Clear
+  }
+}

@@ -1,0 +1,9 @@
+namespace EvlaNor.Gauge.InputGauge
+{
+  public enum DiscreteInputType
+  {
+    Normal,
+    Warning,
+    Error
+  }
+}

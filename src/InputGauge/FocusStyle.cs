@@ -1,0 +1,8 @@
+namespace EvlaNor.Gauge.InputGauge
+{
+  public enum FocusStyle
+  {
+    Border,
+    Target
+  }
+}

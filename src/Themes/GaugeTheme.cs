@@ -1,0 +1,8 @@
+namespace EvlaNor.Gauge.Themes
+{
+  public enum GaugeTheme
+  {
+    DarkBlue,
+    DarkGrey
+  }
+}
