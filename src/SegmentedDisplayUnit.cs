@@ -288,12 +288,15 @@ namespace EvlaNor.Gauge
       int Index = 0;
       foreach (var seg in Segments)
       {
-        g.FillPolygon(new SolidBrush(SegmentState[Index++] == 0 ? ColorOff : ColorOn), seg);
+        using (SolidBrush brush = new SolidBrush(SegmentState[Index++] == 0 ? ColorOff : ColorOn))
+          g.FillPolygon(brush, seg);
       }
       if (DecimalPointVisible)
-        g.FillEllipse(new SolidBrush(DecimalPointOn ? ColorOn : ColorOff), DecimalPointRec);
+        using (SolidBrush brush = new SolidBrush(DecimalPointOn ? ColorOn : ColorOff))
+          g.FillEllipse(brush, DecimalPointRec);
       // Leaves g with the identity transform, not the one it had before.
       g.ResetTransform();
+      current.Dispose();
     }
   }
 }

@@ -41,10 +41,12 @@ namespace EvlaNor.Gauge.Tests
       Ui.Mouse(button, "OnMouseClick", MouseButtons.Right);
       Assert.Equal(5, button.Value);
 
-      // Bit 31 makes the int negative, which the Minimum clamp turns to 0.
+      // Bit 31 sets beside the others, which still show.
       button.BitIndex = 31;
       Ui.Mouse(button, "OnMouseClick");
-      Assert.Equal(0, button.Value);
+      Assert.Equal(2147483653d, button.Value);
+      button.BitIndex = 0;
+      Ui.AssertColor(On, Indicator(button));
 
       Assert.Throws<ArgumentOutOfRangeException>(() => button.BitIndex = 32);
       Assert.Throws<ArgumentOutOfRangeException>(() => button.BitIndex = -1);
@@ -54,6 +56,9 @@ namespace EvlaNor.Gauge.Tests
     public void IndicatorShowsTheBitAndThePress()
     {
       BitButton button = new BitButton { BitIndex = 1, Value = 2 };
+      string events = "";
+      button.MouseDown += (s, e) => events += "Down ";
+      button.MouseUp += (s, e) => events += "Up";
       Ui.AssertColor(On, Indicator(button));
       button.Value = 5;
       Ui.AssertColor(Off, Indicator(button));
@@ -63,6 +68,7 @@ namespace EvlaNor.Gauge.Tests
       Ui.AssertColor(Pressed, Indicator(button));
       Ui.Mouse(button, "OnMouseUp");
       Ui.AssertColor(Off, Indicator(button));
+      Assert.Equal("Down Up", events);
     }
 
     // Black top left quarter, light grey (above the threshold) bottom right quarter.
@@ -123,6 +129,8 @@ namespace EvlaNor.Gauge.Tests
     public void DoubleClickOffTheButtonsResetsValue()
     {
       BitButton button = new BitButton { Value = 5 };
+      int raised = 0;
+      button.MouseDoubleClick += (s, e) => raised++;
       Ui.Mouse(button, "OnMouseDoubleClick");
       Assert.Equal(0, button.Value);
 
@@ -137,6 +145,7 @@ namespace EvlaNor.Gauge.Tests
       Ui.Mouse(button, "OnMouseMove", MouseButtons.None);
       Ui.Mouse(button, "OnMouseDoubleClick");
       Assert.Equal(5, button.Value);
+      Assert.Equal(3, raised);
     }
 
     [Fact]
@@ -145,12 +154,15 @@ namespace EvlaNor.Gauge.Tests
       using (Form form = new Form())
       {
         BitButton button = new BitButton { FocusStyle = FocusStyle.Target };
+        int focused = 0;
+        button.GotFocus += (s, e) => focused++;
         form.Controls.Add(new Button());
         form.Controls.Add(button);
         form.Show();
         Assert.NotEqual(On.ToArgb(), Ui.Draw(button).GetPixel(0, 0).ToArgb());
         Ui.Mouse(button, "OnMouseClick");
         Assert.True(button.Focused);
+        Assert.Equal(1, focused);
         Ui.AssertColor(On, Ui.Draw(button).GetPixel(0, 0));
 
         button.FocusStyle = FocusStyle.Border;

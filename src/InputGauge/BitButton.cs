@@ -63,8 +63,7 @@ namespace EvlaNor.Gauge.InputGauge
       get { return _BitIndex; }
       set
       {
-        // Only bits 0 to 31 are allowed because the click logic shifts a 32-bit int, so a wider
-        // index would wrap around.
+        // Only bits 0 to 31 are allowed because Value is bound to 0..uint.MaxValue, 32 bits.
         if (value < 0 || value > 31) throw new ArgumentOutOfRangeException();
         SetValue(ref _BitIndex, value);
       }
@@ -93,6 +92,7 @@ namespace EvlaNor.Gauge.InputGauge
       GraphicsPath gp = DrawingEx.GradientFillRoundedRectangle(e.Graphics, Rec, CornerSize, e.Colors.KnobColor, e.Colors.KnobTone,
           Clicked ? BrushDirection.InvertDownDiagonal : BrushDirection.DownDiagonal);
       e.Graphics.DrawPath(BorderPen, gp);
+      BorderPen.Dispose(); gp.Dispose();
 
       int Width = (int)(Rec.Width * 0.6);
       int Height = (int)(Rec.Height * 0.15);
@@ -103,12 +103,11 @@ namespace EvlaNor.Gauge.InputGauge
       if (ImageBuffer != null)
         sRec = DrawingEx.RectangleFromCenter(Center, ImageBuffer.Width, ImageBuffer.Height);
 
-      // 1 << BitIndex is computed as an int before it is widened to long, so index 31 gives a
-      // negative mask; the AND with (int)Value still tests the sign bit correctly.
-      long Mask = 1 << BitIndex;
-      // The double Value is truncated to int before the bit is tested. For example, Value 5.0 with
-      // BitIndex 2 gives 5 & 4, so the bit is active.
-      bool Active = ((int)Value & Mask) != 0;
+      // The mask and Value are both long, so bit 31 is tested like the others.
+      long Mask = 1L << BitIndex;
+      // The double Value is truncated to long before the bit is tested. For example, Value 5.0
+      // with BitIndex 2 gives 5 & 4, so the bit is active.
+      bool Active = ((long)Value & Mask) != 0;
       Color BtnColor = Active ? e.Colors.ButtonOnColor : e.Colors.ButtonOFFColor;
       // The pressed colour takes precedence over the on/off colour while the mouse is held down.
       if (Clicked) BtnColor = e.Colors.ButtonClickedColor;
@@ -139,7 +138,7 @@ namespace EvlaNor.Gauge.InputGauge
           // otherwise just the coloured text shows.
           if (Active && !Clicked)
             DrawingEx.GradientFillRoundedRectangle(e.Graphics, Rec, CornerSize, e.Colors.ButtonOnColor, hsv.ToRGB(),
-                        Clicked ? BrushDirection.InvertDownDiagonal : BrushDirection.DownDiagonal);
+                        Clicked ? BrushDirection.InvertDownDiagonal : BrushDirection.DownDiagonal).Dispose();
           Color TextColor = e.Colors.TextForeColor;
           if (!Active) TextColor = e.Colors.ButtonOnColor;
           TextRenderer.DrawText(e.Graphics, Title, FontTitle, TRec, TextColor);
@@ -181,20 +180,20 @@ namespace EvlaNor.Gauge.InputGauge
 
     private void TriggerButton()
     {
-      // Value is clamped to Minimum..Maximum (0..int.MaxValue), so any result that sets bit 31 is
-      // negative and gets clamped to 0.
-      int Flag = 1 << BitIndex;
+      // Worked on as long, so a result with bit 31 set stays positive and fits the Value clamp
+      // (0..uint.MaxValue).
+      long Flag = 1L << BitIndex;
       switch (Trigger)
       {
         case BitButtonTrigger.Toggle:
-          Value = (int)Value ^ Flag;
+          Value = (long)Value ^ Flag;
           break;
         case BitButtonTrigger.PushToSet:
-          Value = (int)Value | Flag;
+          Value = (long)Value | Flag;
           break;
         case BitButtonTrigger.PushToClear:
           Flag = ~Flag;
-          Value = (int)Value & Flag;
+          Value = (long)Value & Flag;
           break;
         case BitButtonTrigger.ExclusiveSet:
           // ExclusiveSet replaces the whole value, which clears every other bit.

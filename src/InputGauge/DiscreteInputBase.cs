@@ -10,9 +10,9 @@ namespace EvlaNor.Gauge.InputGauge
     {
       IsBinaryInput = true;
       Title = "ButtonText";
-      // The range spans 0 to int.MaxValue so that any non-negative bit pattern fits through the
-      // Value clamp.
-      Maximum = int.MaxValue;
+      // The range spans 0 to uint.MaxValue so that any 32-bit pattern fits through the Value
+      // clamp.
+      Maximum = uint.MaxValue;
       Minimum = 0;
       Unit = string.Empty;
     }

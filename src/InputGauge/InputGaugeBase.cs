@@ -92,11 +92,13 @@ namespace EvlaNor.Gauge.InputGauge
 
     protected override void OnGotFocus(EventArgs e)
     {
+      base.OnGotFocus(e);
       Invalidate();
     }
 
     protected override void OnLostFocus(EventArgs e)
     {
+      base.OnLostFocus(e);
       Invalidate();
     }
 
@@ -125,6 +127,7 @@ namespace EvlaNor.Gauge.InputGauge
         pt = new Point(0, Height - 1);
         e.Graphics.DrawLine(p, pt.X, pt.Y, pt.X + FocusSize, pt.Y);
         e.Graphics.DrawLine(p, pt.X, pt.Y, pt.X, pt.Y - FocusSize);
+        p.Dispose();
       }
     }
 
@@ -150,6 +153,7 @@ namespace EvlaNor.Gauge.InputGauge
 
     protected override void OnMouseDoubleClick(MouseEventArgs e)
     {
+      base.OnMouseDoubleClick(e);
       // A double-click over a visible button is ignored, so rapid clicks on a button don't reset
       // the gauge.
       foreach (InputGaugeButton btn in Buttons.Where(x => x.Visible))
@@ -171,6 +175,7 @@ namespace EvlaNor.Gauge.InputGauge
 
     protected override void OnMouseDown(MouseEventArgs e)
     {
+      base.OnMouseDown(e);
       ClearButtonClickedState();
       if (e.Button == MouseButtons.Left)
       {
@@ -189,6 +194,7 @@ namespace EvlaNor.Gauge.InputGauge
 
     protected override void OnMouseUp(MouseEventArgs e)
     {
+      base.OnMouseUp(e);
       // The pressed state is cleared on every mouse-up, including when the mouse is released off
       // the button.
       ClearButtonClickedState();
