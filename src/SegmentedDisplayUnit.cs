@@ -77,7 +77,7 @@ namespace EvlaNor.Gauge
       set { SetValue(ref _DpSize, value); }
     }
 
-    public int DecmialPointPading
+    public int DecimalPointPadding
     {
       get { return _DpPadding; }
       set { SetValue(ref _DpPadding, value); }
@@ -197,7 +197,7 @@ namespace EvlaNor.Gauge
         Point topLeft = new Point(r.Right, r.Bottom);
         topLeft.Y -= DecimalPointSize;
         topLeft.X -= DecimalPointSize / 2;
-        topLeft.X += DecmialPointPading;
+        topLeft.X += DecimalPointPadding;
         DecimalPointRec = new Rectangle(topLeft, new Size(DecimalPointSize, DecimalPointSize));
       }
     }
