@@ -165,22 +165,20 @@ namespace EvlaNor.Gauge
       Region bound = new Region(r);
       // A sheared region comes back as many thin scans and an unsheared one as a single rectangle;
       // the loop below takes their union.
-      var BoundedRect = bound.GetRegionScans(TransMatrix);
-      BoundedRectangle = Rectangle.Round(BoundedRect[0]);
-      if (BoundedRect.Length > 1)
+      var Scans = bound.GetRegionScans(TransMatrix);
+      BoundedRectangle = Rectangle.Round(Scans[0]);
+      if (Scans.Length > 1)
       {
-        // Here W and H hold the largest Right and Bottom, not sizes, and hide the fields of the
-        // same names.
         int X, Y; X = Y = int.MaxValue;
-        int W, H; W = H = int.MinValue;
-        foreach (RectangleF rect in BoundedRect)
+        int Right, Bottom; Right = Bottom = int.MinValue;
+        foreach (RectangleF rect in Scans)
         {
           X = Math.Min(X, (int)rect.X);
           Y = Math.Min(Y, (int)rect.Y);
-          W = Math.Max(W, (int)rect.Right);
-          H = Math.Max(H, (int)rect.Bottom);
+          Right = Math.Max(Right, (int)rect.Right);
+          Bottom = Math.Max(Bottom, (int)rect.Bottom);
         }
-        BoundedRectangle = new Rectangle(X, Y, W - X, H - Y);
+        BoundedRectangle = new Rectangle(X, Y, Right - X, Bottom - Y);
       }
 
       // Moves the slanted digit right so its left edge sits at 0; a shift along X only gives the
@@ -234,13 +232,13 @@ namespace EvlaNor.Gauge
       if (Segments.Count == 0) return new Rectangle();
       Point[] points = Segments.SelectMany(x => x).ToArray();
       int X, Y; X = Y = int.MaxValue;
-      int W, H; W = H = int.MinValue;
+      int Right, Bottom; Right = Bottom = int.MinValue;
       foreach (Point p in points)
       {
-        X = Math.Min(X, p.X); W = Math.Max(W, p.X);
-        Y = Math.Min(Y, p.Y); H = Math.Max(H, p.Y);
+        X = Math.Min(X, p.X); Right = Math.Max(Right, p.X);
+        Y = Math.Min(Y, p.Y); Bottom = Math.Max(Bottom, p.Y);
       }
-      return new Rectangle(X, Y, W - X, H - Y);
+      return new Rectangle(X, Y, Right - X, Bottom - Y);
     }
 
     /// <summary>
