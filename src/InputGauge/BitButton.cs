@@ -94,10 +94,10 @@ namespace EvlaNor.Gauge.InputGauge
       e.Graphics.DrawPath(BorderPen, gp);
       BorderPen.Dispose(); gp.Dispose();
 
-      int Width = (int)(Rec.Width * 0.6);
-      int Height = (int)(Rec.Height * 0.15);
+      int IndicatorWidth = (int)(Rec.Width * 0.6);
+      int IndicatorHeight = (int)(Rec.Height * 0.15);
       Point Center = DrawingEx.CenterFromRectangle(Rec).RoundCeil();
-      Rectangle rec = DrawingEx.RectangleFromCenter(Center, Width, Height);
+      Rectangle IndicatorRec = DrawingEx.RectangleFromCenter(Center, IndicatorWidth, IndicatorHeight);
 
       Rectangle sRec = new Rectangle();
       if (ImageBuffer != null)
@@ -120,14 +120,14 @@ namespace EvlaNor.Gauge.InputGauge
         case BitButtonStyle.TopIndicator:
           // The indicator sits a quarter of the height above the centre, and the title sits an
           // eighth of the height below it.
-          rec.Offset(0, -Rec.Height / 4);
-          DrawingEx.FillRoundedRectangle(e.Graphics, rec, 3, BtnColor);
+          IndicatorRec.Offset(0, -Rec.Height / 4);
+          DrawingEx.FillRoundedRectangle(e.Graphics, IndicatorRec, 3, BtnColor);
           TRec.Offset(0, Rec.Height / 8);
           TextRenderer.DrawText(e.Graphics, Title, FontTitle, TRec, e.TextColor);
           break;
         case BitButtonStyle.BottomIndicator:
-          rec.Offset(0, Rec.Height / 4);
-          DrawingEx.FillRoundedRectangle(e.Graphics, rec, 3, BtnColor);
+          IndicatorRec.Offset(0, Rec.Height / 4);
+          DrawingEx.FillRoundedRectangle(e.Graphics, IndicatorRec, 3, BtnColor);
           TRec.Offset(0, -Rec.Height / 8);
           TextRenderer.DrawText(e.Graphics, Title, FontTitle, TRec, e.TextColor);
           break;
