@@ -2,7 +2,6 @@ using EvlaNor.Gauge.ImageProcessing;
 using EvlaNor.Gauge.Themes;
 using System;
 using System.ComponentModel;
-using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -72,7 +71,6 @@ namespace EvlaNor.Gauge.InputGauge
 
     InputGaugeButton Button;
 
-    [SuppressMessage("?", "IDE0060")]
     protected override void OnPaintGauge(GaugePaintEventArgs e)
     {
       base.OnPaintGauge(e);
