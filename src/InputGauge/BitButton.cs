@@ -190,8 +190,7 @@ namespace EvlaNor.Gauge.InputGauge
           Value = (long)Value | Flag;
           break;
         case BitButtonTrigger.PushToClear:
-          Flag = ~Flag;
-          Value = (long)Value & Flag;
+          Value = (long)Value & ~Flag;
           break;
         case BitButtonTrigger.ExclusiveSet:
           // ExclusiveSet replaces the whole value, which clears every other bit.
